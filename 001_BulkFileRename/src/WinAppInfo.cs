@@ -99,13 +99,10 @@ namespace BulkFileRename
             set { _FullPath = value; }
         }
 
-        /// <summary>
-        /// The grid shows this row under the label given here, not the property name.
-        /// </summary>
         [Description("The name stored within the executable itself.")]
         [ReadOnly(true)]
         [Category("Technical")]
-        [DisplayName("Application Location")]
+        [DisplayName("Application Name")]
         public string Name
         {
             get { return _Name; }
