@@ -80,12 +80,12 @@ public class MyInstaller : Installer
 
         base.Rollback(savedState);
 
-        RegistryKey keyHKLM = Registry.ClassesRoot;
+        RegistryKey keyHKCR = Registry.ClassesRoot;
         // The key is opened only to test that it exists and is closed before the tree is deleted.
-        keyHKLM = keyHKLM.OpenSubKey(SubKeyPath);
-        if (keyHKLM != null)
+        keyHKCR = keyHKCR.OpenSubKey(SubKeyPath);
+        if (keyHKCR != null)
         {
-            keyHKLM.Close();
+            keyHKCR.Close();
             Registry.ClassesRoot.DeleteSubKeyTree(SubKeyPath, false);
         }
     }
@@ -98,12 +98,12 @@ public class MyInstaller : Installer
     public override void Uninstall(System.Collections.IDictionary savedState)
     {
         base.Uninstall(savedState);
-        RegistryKey keyHKLM = Registry.ClassesRoot;
+        RegistryKey keyHKCR = Registry.ClassesRoot;
         try
         {
             // Without the flag this overload throws if the key is absent; the empty catch keeps
             // uninstall going in that case.
-            keyHKLM.DeleteSubKeyTree(SubKeyPath);
+            keyHKCR.DeleteSubKeyTree(SubKeyPath);
         }
         catch { }
     }
