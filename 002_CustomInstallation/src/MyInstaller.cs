@@ -56,7 +56,7 @@ public class MyInstaller : Installer
         // replacing it.
         using (logfile = new StreamWriter(SetupLogPath, true))
         {
-            logfile.WriteLine(string.Format("{0}", DateTime.Now.ToString("F")));
+            logfile.WriteLine(DateTime.Now.ToString("F"));
             logfile.WriteLine("------------------------------------------------------");
             foreach (string key in stateSaver.Keys)
             {
