@@ -20,7 +20,7 @@ namespace BulkFileRename
         private string _Title;
         private string _Version;
 
-        #region overrides
+        #region properties
 
         /// <summary>
         /// Category sorts properties into the Admin and Technical groups in the grid, and
